@@ -77,7 +77,6 @@ namespace KhmerDictionary2
         /// </summary>
         private void ShowDefinition(string[] definition)
         {
-            if (definition.Length == 0) return;
             wordId = definition[1];
             webDefinition.DocumentText = definition[3];
             txtNote.Text = definition[4];
