@@ -298,6 +298,8 @@ namespace KhmerDictionary2
             ADOX.Catalog cat = new ADOX.Catalog();
             // Engine Type=5 selects the Jet 4 file format.
             cat.Create("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbPath + ";Jet OLEDB:Engine Type=5");
+            // Create leaves the new database open as the catalog's active connection; close it.
+            ((ADODB.Connection)cat.ActiveConnection).Close();
             cat = null;
         }
     }

@@ -1,5 +1,6 @@
-// Stand-in for ADOX.Catalog of the COM library "ADO Ext. for DDL and Security", which does not
-// exist off Windows: Create makes the empty notes file that the SQLite-backed OleDb stand-in opens.
+// Stand-in for ADOX.Catalog of the COM library "ADO Ext. for DDL and Security", and for the
+// ADODB.Connection it keeps, which do not exist off Windows: Create makes the empty notes file that
+// the SQLite-backed OleDb stand-in opens.
 using System.Data.OleDb;
 using Mono.Data.Sqlite;
 
@@ -8,11 +9,34 @@ namespace ADOX
     public class Catalog
     {
         /// <summary>
+        /// The connection that Create leaves open on the new database, as ADOX does.
+        /// </summary>
+        public object ActiveConnection { get; private set; }
+
+        /// <summary>
         /// Creates the empty database file named by the connection string's Data Source.
         /// </summary>
         public void Create(string connectString)
         {
-            SqliteConnection.CreateFile(OleDbConnection.DataSourcePath(connectString));
+            string path = OleDbConnection.DataSourcePath(connectString);
+            SqliteConnection.CreateFile(path);
+            ADODB.Connection connection = new ADODB.Connection();
+            connection.sqlite = new SqliteConnection("Data Source=" + path);
+            connection.sqlite.Open();
+            ActiveConnection = connection;
+        }
+    }
+}
+
+namespace ADODB
+{
+    public class Connection
+    {
+        internal SqliteConnection sqlite;
+
+        public void Close()
+        {
+            sqlite.Close();
         }
     }
 }
