@@ -18,11 +18,9 @@ namespace ADOX
         /// </summary>
         public void Create(string connectString)
         {
-            string path = OleDbConnection.DataSourcePath(connectString);
-            SqliteConnection.CreateFile(path);
-            ADODB.Connection connection = new ADODB.Connection();
-            connection.sqlite = new SqliteConnection("Data Source=" + path);
-            connection.sqlite.Open();
+            SqliteConnection.CreateFile(OleDbConnection.DataSourcePath(connectString));
+            ADODB.Connection connection = new ADODB.Connection(connectString);
+            connection.Open();
             ActiveConnection = connection;
         }
     }
@@ -30,13 +28,10 @@ namespace ADOX
 
 namespace ADODB
 {
-    public class Connection
+    public class Connection : OleDbConnection
     {
-        internal SqliteConnection sqlite;
-
-        public void Close()
+        public Connection(string connectionString) : base(connectionString)
         {
-            sqlite.Close();
         }
     }
 }
