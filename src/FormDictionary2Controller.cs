@@ -29,13 +29,13 @@ namespace KhmerDictionary2
 
         public static void OpenOleDbConnection()
         {
-            bool colume_creation = false;
+            bool tableCreation = false;
             if (!File.Exists(dbPath))
             {
                 CreateDb();
                 // A freshly created file has no tables yet, so the table is built right after the
                 // connection opens.
-                colume_creation = true;
+                tableCreation = true;
             }
             string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbPath;
             connection = new OleDbConnection(connectionString);
@@ -43,7 +43,7 @@ namespace KhmerDictionary2
             command = new OleDbCommand();
             command.Connection = connection;
 
-            if (colume_creation)
+            if (tableCreation)
             {
                 CreateTable();
             }
@@ -170,8 +170,8 @@ namespace KhmerDictionary2
                 while ((strLine = reader.ReadLine()) != null)
                 {
                     string[] parts = strLine.Split(seps, StringSplitOptions.None);
-                    string sstr = parts[2].Trim();
-                    if ((sstr.Length >= len) && (str == sstr.Substring(0, len)))
+                    string entryWord = parts[2].Trim();
+                    if ((entryWord.Length >= len) && (str == entryWord.Substring(0, len)))
                     {
                         result = int.Parse(parts[0].Trim());
                         break;
@@ -185,8 +185,8 @@ namespace KhmerDictionary2
         {
             string searchWord = selectedItem.Word;
             // The item's Index names the resource directly, with no consonant lookup.
-            string indexString = Properties.Resources.ResourceManager.GetObject("kd" + selectedItem.Index).ToString();
-            return FindDefinitionAndNote(indexString, searchWord);
+            string strTxt = Properties.Resources.ResourceManager.GetObject("kd" + selectedItem.Index).ToString();
+            return FindDefinitionAndNote(strTxt, searchWord);
         }
 
         public static string[] GetDefinitionAndNote(string searchWord)
@@ -195,8 +195,8 @@ namespace KhmerDictionary2
             if (searchWord.Length <= 0) return new string[] {};
             string wordIndexString = GetConsonantIndexString(searchWord.Substring(0, 1));
             if (wordIndexString.Length == 0) return new string[] { };
-            string indexString = Properties.Resources.ResourceManager.GetObject("kd" + wordIndexString).ToString();
-            return FindDefinitionAndNote(indexString, searchWord);
+            string strTxt = Properties.Resources.ResourceManager.GetObject("kd" + wordIndexString).ToString();
+            return FindDefinitionAndNote(strTxt, searchWord);
         }
 
         /// <summary>
