@@ -23,7 +23,7 @@ namespace KhmerDictionary2
         {
             // LoadFile reads RTF as bytes, so the resource string is first encoded with the system
             // ANSI code page; any character outside that page would not survive.
-            Stream stream = new MemoryStream(Encoding.Default.GetBytes(Properties.Resources.KhmerGrammar.ToString()));
+            Stream stream = new MemoryStream(Encoding.Default.GetBytes(Properties.Resources.KhmerGrammar));
             txtGrammar.LoadFile(stream, RichTextBoxStreamType.RichText);
         }
 
